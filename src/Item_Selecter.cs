@@ -243,6 +243,7 @@ public class Item_Selecter : MonoBehaviour {
 	}
 	public void WatchVideoUnlockItembtn()
 	{ 
+        MyAdsHandler.Instance.WatchVideoItemUnlockbtn();
     }
 	/// <summary>
 	/// Reward path from MyAdsHandler.WatchVideoItemUnlock: marks the current item owned without

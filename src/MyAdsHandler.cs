@@ -155,7 +155,7 @@ public class MyAdsHandler
         {
             GameHandler = Object.FindObjectOfType(typeof(gameHandler)) as gameHandler;
         }
-
+        GameHandler.watchVideoContinue();
         iswatchVideoContinue = false;
 
     }

@@ -54,7 +54,7 @@ public class levelObjective : MonoBehaviour
 	}
 	public void Skip (Text WritablText,string Messagetext) 
 	{
-		StopCoroutine (TypeText (WritablText,Messagetext));
+		StopAllCoroutines ();
 		WritablText.text = string.Empty;
 		WritablText.text = Messagetext;
 	}
