@@ -98,9 +98,13 @@ namespace UnityEngine
 		internal bool awoken, live, started;
 		internal List<Coroutine> routines = new List<Coroutine> ();
 
-		// Runs the routine to its first yield at once.
+		// Runs the routine to its first yield at once; an inactive object can't start one.
 		public Coroutine StartCoroutine (IEnumerator routine)
 		{
+			if (!live) {
+				Debug.LogError ("Coroutine not started: " + gameObject.name + " is inactive");
+				return null;
+			}
 			Coroutine c = new Coroutine { routine = routine };
 			routines.Add (c);
 			Resume (c);

@@ -30,11 +30,11 @@ public class GamePlayTests : GameTest
 		Assert.Equal ("gamePlay", Scene);
 
 		gameHandler before = Object.FindObjectOfType<gameHandler> ();
-		Do ("click LoadingScreen Reload", "wait 0.2");
+		Do ("click LoadingScreen SetActive true", "click LoadingScreen Reload", "wait 0.2");
 		Assert.Equal ("gamePlay", Scene);
 		Assert.False (before);
 		Assert.True (Object.FindObjectOfType<gameHandler> ());
-		Do ("click LoadingScreen LoadMainMenu", "wait 0.2");
+		Do ("click LoadingScreen SetActive true", "click LoadingScreen LoadMainMenu", "wait 0.2");
 		Assert.Equal ("mainMenu", Scene);
 	}
 
