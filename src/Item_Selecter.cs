@@ -51,10 +51,9 @@ public class Item_Selecter : MonoBehaviour {
     public float DelayTime = 1;
 	void Start () {
         Time.timeScale = 1;
-		// The item on show at start is always owned; with key Weapon and index 0 it writes Weapon0
-		// = 1.
-		if (PlayerPrefs.GetInt (PlayerPrefsItemKey + currentChar.ToString ()) == 0) {
-			PlayerPrefs.SetInt (PlayerPrefsItemKey + currentChar.ToString (), 1);
+		// The first item is always owned; with key Weapon it writes Weapon0 = 1.
+		if (PlayerPrefs.GetInt (PlayerPrefsItemKey + "0") == 0) {
+			PlayerPrefs.SetInt (PlayerPrefsItemKey + "0", 1);
 		}
 
         chars = new GameObject[Items.Length];
@@ -255,6 +254,9 @@ public class Item_Selecter : MonoBehaviour {
             Items[currentChar].isBought = true;
             BuyButton.SetActive(false);
             SelectButton.SetActive(true);
-        
+            if (isShowItemPrice)
+            {
+                ShowItemPrice();
+            }
     }
 }

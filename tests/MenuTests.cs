@@ -164,6 +164,10 @@ public class MenuTests : GameTest
 		Assert.Equal (100, Coins);
 		Do ("wait 1");
 		Assert.False (Shown ("BuyInfo"));
+		Load ("mainMenu");
+		Do ("click MainMenu showGunSelectionPanel");
+		Assert.True (Shown ("BuyButton"));
+		Assert.Equal (0, PlayerPrefs.GetInt ("Weapon2"));
 	}
 
 	[Fact]
