@@ -138,7 +138,7 @@ public class MyAdsHandler
     public static void WatchVideoItemUnlock()
     {
         // Looks up the shop in the open scene, so it must be loaded when this reward is given.
-        Item_Selecter ItemSelecter = Object.FindObjectOfType<Item_Selecter>() as Item_Selecter;
+        Item_Selecter ItemSelecter = Object.FindObjectOfType<Item_Selecter>();
         ItemSelecter.WatchVideoUnlockItemSuccess();
         isItemUnlockVideo = false;
     }
