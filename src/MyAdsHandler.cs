@@ -103,9 +103,9 @@ public class MyAdsHandler
         is5Video = false;
         PlayerPrefs.SetInt("WatchVideoCounter", PlayerPrefs.GetInt("WatchVideoCounter") + 1);
         counter = numberofWatchVideo - PlayerPrefs.GetInt("WatchVideoCounter");
-        if (PlayerPrefs.GetInt("WatchVideoCounter") == 5)
+        if (PlayerPrefs.GetInt("WatchVideoCounter") == numberofWatchVideo)
         {
-            counter = 5;
+            counter = numberofWatchVideo;
         }
         if (PlayerPrefs.GetInt("WatchVideoCounter") >= numberofWatchVideo)
         {
