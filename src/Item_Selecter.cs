@@ -15,9 +15,6 @@ public class Buyable_Items
 	[SerializeField] public GameObject ItemDetailPanel;
 	[SerializeField] public int Price;
 	[SerializeField] public bool isBought;
-    public Buyable_Items()
-    {
-    }
 }
 public class Item_Selecter : MonoBehaviour {
     /// <summary>
